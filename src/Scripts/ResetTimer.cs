@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ResetTimer : MonoBehaviour
+{
+    public void RestTimer()
+    {
+        TimerGlobal.TimerFinish = false;
+    }
+}
