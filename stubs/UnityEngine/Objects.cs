@@ -102,8 +102,8 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float orthographicSize = 5f;
-        public int pixelWidth = 1920, pixelHeight = 1080;
+        // An orthographic view 5 units high either side of the centre, on a 1920 x 1080 screen.
+        const float orthographicSize = 5f, pixelWidth = 1920f, pixelHeight = 1080f;
 
         public static Camera main =>
             Engine.Running<Camera>().FirstOrDefault(c => c.tag == "MainCamera");
