@@ -315,7 +315,8 @@ public class JobTests
         inventory.TextYellow = new GameObject("Yellow").AddComponent<Text>();
         inventory.TextRed = new GameObject("Red").AddComponent<Text>();
         var player = Player();
-        foreach (var clue in new[] { Clue(2, 1, -3f), Clue(3, 2, 3f) })
+        var yellow = Clue(2, 1, -3f);
+        foreach (var clue in new[] { yellow, Clue(3, 2, 3f), yellow })
         {
             clue.FadeOn = false;
             MoveTo(player.transform, clue);
@@ -356,6 +357,10 @@ public class JobTests
         Step();
         Assert.Equal(899.9f, TimerGlobal.timeLeft, 3);
         Assert.Equal("Temps :900S", timer.text.text);
+        SceneManager.LoadScene(1);
+        Countdown();
+        Step();
+        Assert.Equal(899.8f, TimerGlobal.timeLeft, 3);
         var windows = new[] { (850f, timer.Ordi1, 2), (700f, timer.Ordi2, 3), (550f, timer.Ordi3, 4),
             (400f, timer.Ordi3, 5), (300f, timer.Ordi2, 6), (100f, timer.Ordi1, 7) };
         foreach (var (timeLeft, ordi, level) in windows)
@@ -426,6 +431,7 @@ public class JobTests
         Press(KeyCode.E);
         Assert.True(ordi.InteractionOBJ.activeSelf);
         Assert.Equal("FadeOut", ordi.FadeAnim.playedState);
+        Assert.False(ordi.FadeOn);
         Step(9);
         Assert.Equal(2, Scene);
     }

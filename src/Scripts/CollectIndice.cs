@@ -11,6 +11,7 @@ public class CollectIndice : MonoBehaviour
     public Animator FadeAnim;
     public string AnimName;
     public bool FadeOn = true;
+    private bool _collected;
     // IndiceColor pour savoir quel indice on doit presenter 
     //IndiceNB Sert à savoir quelle indice on connait
 
@@ -22,8 +23,9 @@ public class CollectIndice : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D other)
     {
-        if(other.tag == "Player")
+        if(other.tag == "Player" && !_collected)
         {
+            _collected = true;
             if(IndiceNB == 1)
             {
                 InventaireIndice.IndiceN1 = true;

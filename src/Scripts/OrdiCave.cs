@@ -59,6 +59,7 @@ public class OrdiCave : MonoBehaviour
        
        if(FadeOn)
         {
+            FadeOn = false;
             StartCoroutine(GoCyberCave());
             FadeAnim.Play(AnimName);
         }

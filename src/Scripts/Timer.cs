@@ -29,6 +29,10 @@ public class TimerGlobal : MonoBehaviour
             created = true;
             Debug.Log("Awake: " + this.gameObject);
         }
+        else
+        {
+            Destroy(this.gameObject);
+        }
     }
    
     // Update is called once per frame

@@ -11,6 +11,7 @@ namespace UnityEngine
         public string name;
 
         public static void DontDestroyOnLoad(Object target) => ((GameObject)target).keepOnLoad = true;
+        public static void Destroy(Object obj) => Engine.objects.Remove((GameObject)obj);
 
         public override string ToString() => name;
     }
