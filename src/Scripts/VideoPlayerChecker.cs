@@ -1,4 +1,3 @@
-using System.Security.Principal;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.Video;
