@@ -24,30 +24,26 @@ public class VideoPlayerChecker : MonoBehaviour
         BTNSkip.SetActive(true);
         if(TypeOfVideo ==1)
         {
-            VideoPlayer Accu = cameraI.GetComponent<VideoPlayer>();
-            Accu.loopPointReached += checkOver;
+            cameraI.loopPointReached += checkOver;
            
         }
         if(NBVideo ==1 && TypeOfVideo ==0)
         {
-            VideoPlayer cameraGa = cameraG.GetComponent<VideoPlayer>();
-            cameraGa.loopPointReached += checkOver;
+            cameraG.loopPointReached += checkOver;
         }
         if(NBVideo==2 && TypeOfVideo == 0)
         {
-            VideoPlayer cameraBlu = cameraB.GetComponent<VideoPlayer>();
-            cameraBlu.loopPointReached += checkOver;
+            cameraB.loopPointReached += checkOver;
         }
         else if(TypeOfVideo == 0 && NBVideo ==3)
         {
-            VideoPlayer cameraInt = cameraI.GetComponent<VideoPlayer>();
-            cameraInt.loopPointReached += checkOver;
+            cameraI.loopPointReached += checkOver;
         }
 
        
     }
 
-    public void checkOver(UnityEngine.Video.VideoPlayer vp)
+    public void checkOver(VideoPlayer vp)
     {
         if (TypeOfVideo == 0)
         {
