@@ -7,7 +7,7 @@ public class DevKit : MonoBehaviour
     public Rigidbody2D PlayerRB2D;
     private float _defaultSpeed;
     private bool GoAccusation;
-    private bool _arleadyStop = true;
+    private bool _alreadyStopped = true;
     // Start is called before the first frame update
     void Start()
     {
@@ -23,26 +23,26 @@ public class DevKit : MonoBehaviour
         {
             Debug.Log("fuck");
             Noclip = true;
-            _arleadyStop = false;
+            _alreadyStopped = false;
         }
         else if (Input.GetKeyDown(KeyCode.N) && Input.GetKey(KeyCode.LeftShift) && Noclip == true)
         {
             Noclip = false;
         }
-        if (Noclip && !_arleadyStop)
+        if (Noclip && !_alreadyStopped)
         {
             PlayerScript.IsUsingALadder = true;
             PlayerScript.Speed = 10f;
             PlayerRB2D.gravityScale = 0f;
             PlayerRB2D.constraints = RigidbodyConstraints2D.FreezePositionY | RigidbodyConstraints2D.FreezeRotation;
         }
-        else if(!Noclip && !_arleadyStop)
+        else if(!Noclip && !_alreadyStopped)
         {
             PlayerScript.IsUsingALadder = false;
             PlayerScript.Speed = _defaultSpeed;
             PlayerRB2D.gravityScale = 1f;
             PlayerRB2D.constraints = RigidbodyConstraints2D.FreezeRotation;
-            _arleadyStop = true;
+            _alreadyStopped = true;
         }
     }
 }
