@@ -42,7 +42,7 @@ public class GameManager : MonoBehaviour
         {
             Niveau5Win = false;
         }
-        if (TimerGlobal.timeLeft == 000f)
+        if (TimerGlobal.timeLeft == 0f)
         {
             Niveau6Win = false;
         }       

@@ -35,7 +35,7 @@ public class PlayerControl : MonoBehaviour
             }
             else if (MovementOnX.x < 0 || Input.GetKey(KeyCode.A))
             {
-                transform.localScale = (new Vector3(-1, 1f, 1f));
+                transform.localScale = new Vector3(-1, 1f, 1f);
                 AnimatorPlayer.SetBool("IsWalking", true);
                 transform.localPosition += MovementOnX * Time.deltaTime * Speed;
             }
@@ -76,7 +76,7 @@ public class PlayerControl : MonoBehaviour
             }
             else if (MovementOnX.x < 0 || Input.GetKey(KeyCode.A))
             {
-                transform.localScale = (new Vector3(-1, 1f, 1f));
+                transform.localScale = new Vector3(-1, 1f, 1f);
                 AnimatorPlayer.SetBool("IsWalking", true);
                 transform.localPosition += MovementOnX * Time.deltaTime * Speed;
             }
