@@ -8,10 +8,10 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The jobs of ../shared/JOBS.md, through the scripts as the engine stand-in runs them.
-public class JobTests
+// What each script does, run frame by frame as the engine stand-in runs a scene.
+public class ScriptTests
 {
-    public JobTests()
+    public ScriptTests()
     {
         Engine.Reset();
         typeof(TimerGlobal).GetField("created", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
